@@ -18,9 +18,10 @@ namespace PellaviaTests
         {
             string file = Path.GetTempFileName();
             File.WriteAllText(file,
-                "// コメント\r\n" +
+                "// コメント\r\n見出しの前の行\r\n" +
                 "あ,い<*>タイトル&一\r\n一行目\r\n二行目\r\n\r\n\r\n" +
                 "う<*>題\r\n本文\r\n\r\n" +
+                "お<*>空\r\n\r\n" +
                 "/*\r\nえ<*>隠れた題\r\n隠れた本文\r\n\r\n",
                 Encoding.GetEncoding("shift_jis"));
 

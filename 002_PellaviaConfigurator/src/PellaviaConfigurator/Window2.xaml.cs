@@ -59,26 +59,33 @@ namespace PellaviaConfigurator
 
         private void TextBox1_SelectionChanged(object sender, RoutedEventArgs e)
         {
-            TextBox tbox = (TextBox)sender;
+            KeywordList(Hat, (TextBox)sender, ListBox1);
+        }
 
+        /// <summary>
+        /// Lists the keywords of hat in listBox, narrowed by the text of tbox. The settings
+        /// window's GridSearch lists them the same way.
+        /// </summary>
+        internal static void KeywordList(Hashtable hat, TextBox tbox, ListBox listBox)
+        {
             //Hashtableをキー（短縮ショートカットによる登録したキーワード文字）の昇順ソートしてArrayListに登録する動作
             ArrayList alkey = new ArrayList();
             // Counted but never read.
             int sortkey_count = 0;
             // The list is rebuilt from the shared table on every call, so edits to the table show
             // up at the next selection change.
-            foreach (string key in Hat.Keys)
+            foreach (string key in hat.Keys)
             {
                 // Only keys containing "<*>" are listed, with entries whose key contains "まみむめ" or
                 // whose value is "年月日" left out; "<*>" and backslashes are stripped from the
                 // displayed keyword.
-                if (key.Length > 0 && key.Contains("<*>") && !key.Contains("まみむめ") && Hat[key].ToString() != "年月日")
+                if (key.Length > 0 && key.Contains("<*>") && !key.Contains("まみむめ") && hat[key].ToString() != "年月日")
                 {
                     //キーワードを12文字に整形し、タブを付ける
                     string keyword = key.Replace("<*>", "").Replace("\\", "").PadRight(12, ' ') + "\t";
                     //キーワードと展開後の文字列を、テキストボックスに表示する形式の文字列を作り、作ったものをArrayListの配列要素に格納
                     //「12文字に整形したキーワード」+「タブ」+「展開後の文字列」　の形式
-                    alkey.Add(keyword + Hat[key].ToString());
+                    alkey.Add(keyword + hat[key].ToString());
                     sortkey_count++;    // 登録数を更新
                 }
             }
@@ -107,7 +114,7 @@ namespace PellaviaConfigurator
                 //ALの要素を配列へコピー
                 alkeylimit.CopyTo(aly2);
                 //ListBox1へのデータの出力
-                ListBox1.ItemsSource = aly2;
+                listBox.ItemsSource = aly2;
             }
         }
 
