@@ -509,7 +509,7 @@ namespace PellaviaConfigurator
 
         }
 
-        static private bool WriteFile()
+        static internal bool WriteFile()
         {
             return WriteFile(PellaviaFileName, WholeLines);
         }

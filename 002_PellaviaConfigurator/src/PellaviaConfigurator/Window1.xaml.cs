@@ -217,9 +217,10 @@ namespace PellaviaConfigurator
             if (PX.SetXML().ToString() != TotalDirtyStr)
             {
                 // パネルのキーワードを消してから、タイトルのあるパネルを付け直す。
-                // The panel keyword of each button is the one ArrayListToString puts on it;
-                // PanelSet does nothing for an empty title.
+                // The deletion is saved at once, since PanelSet writes nothing for an empty title.
+                // The panel keyword of each button is the one ArrayListToString puts on it.
                 MW.DeletePanel();
+                MainWindow.WriteFile();
                 MW.PanelSet("パネル07", AppConfig.Current.Panel01Title);
                 MW.PanelSet("パネル04", AppConfig.Current.Panel02Title);
                 MW.PanelSet("パネル05", AppConfig.Current.Panel03Title);
