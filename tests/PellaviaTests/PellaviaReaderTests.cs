@@ -34,6 +34,19 @@ namespace PellaviaTests
         }
 
         [Fact]
+        public void LastEntryWithoutItsBlankLineKeepsEveryLine()
+        {
+            string file = Path.GetTempFileName();
+            File.WriteAllText(file, "あ<*>題\r\n一行目\r\n\r\nい<*>最後\r\n本文一\r\n本文二\r\n", Encoding.GetEncoding("shift_jis"));
+
+            var rHAT = Pellavia.GetHashtable(Pellavia.ReadFile(file));
+            File.Delete(file);
+
+            Assert.Equal("題", rHAT["一行目"]);
+            Assert.Equal("最後", rHAT["本文一\r\n本文二"]);
+        }
+
+        [Fact]
         public void MissingFileGivesEmptyTable()
         {
             var rHAT = Pellavia.GetHashtable(Pellavia.ReadFile(Path.Combine(Path.GetTempPath(), "no-such-pellavia.txt")));

@@ -62,6 +62,13 @@ namespace pellavia
                 }
             }
 
+            // The last entry may end at its phrase with no blank line; it is read as if the blank
+            // line were there, as the configurator's ArrayListToString reads it.
+            if (scheme != null && scheme.Scritto.Count > 0 && (string)scheme.Scritto[scheme.Scritto.Count - 1] != "")
+            {
+                scheme.Scritto.Add("");
+            }
+
             return root;
         }
 

@@ -96,8 +96,7 @@ namespace pellavia
                 AppConfig.Current.BoolA = (SettingBoolA == "True") ? true : false;
                 AppConfig.Current.BoolB = (SettingBoolB == "True") ? true : false;
                 // Int32.Parse takes the attribute text as written by DurationA.ToString().
-                // Non-numeric text throws FormatException, which the catch of
-                // InvalidOperationException does not handle.
+                // Non-numeric text throws FormatException, which the catch below reports.
                 AppConfig.Current.DurationA = Int32.Parse(SettingDurationA);
                 AppConfig.Current.DurationB = Int32.Parse(SettingDurationB);
                 AppConfig.Current.ValueA = SettingValueA;
@@ -123,7 +122,7 @@ namespace pellavia
 
                 // SetXML writes Color.ToString(), which gives "#AARRGGBB", for example
                 // "#FF0000FF". ColorConverter parses that text back into a Color. Text it cannot
-                // parse throws, and that exception is not an InvalidOperationException.
+                // parse throws, and the catch below reports that too.
                 AppConfig.Current.Panel01BackgroundColor = (Color)ColorConverter.ConvertFromString(doc.Descendants("BackgroundColor").Elements("Panel01").Last().Value.ToString());
                 AppConfig.Current.Panel02BackgroundColor = (Color)ColorConverter.ConvertFromString(doc.Descendants("BackgroundColor").Elements("Panel02").Last().Value.ToString());
                 AppConfig.Current.Panel03BackgroundColor = (Color)ColorConverter.ConvertFromString(doc.Descendants("BackgroundColor").Elements("Panel03").Last().Value.ToString());
@@ -206,7 +205,7 @@ namespace pellavia
                 AppConfig.Current.CharsetHiragana = (doc.Descendants("CharSet").Elements("CharsetHiraganaIncluded").Last().Value.ToString() == "True") ? true : false;
                 AppConfig.Current.CharsetKatakana = (doc.Descendants("CharSet").Elements("CharsetKatakanaIncluded").Last().Value.ToString() == "True") ? true : false;
             }
-            catch (InvalidOperationException)
+            catch (Exception ex) when (ex is InvalidOperationException || ex is FormatException || ex is OverflowException || ex is NotSupportedException)
             {
                 // Values assigned before the failing lookup have already been written into
                 // AppConfig. The rest keep whatever AppConfig held before, so after this message

@@ -116,12 +116,12 @@ namespace pellavia
 
             if (from < to)
             {
-                // The range is half open: from 1 to 4 removes indexes 1, 2 and 3, and cur drops by
-                // 3 whatever its position.
+                // The range is half open: from 1 to 4 removes indexes 1, 2 and 3. Cur drops by 3
+                // when it is past the range, to from - 1 when it is inside it, and stays before it.
                 int removeNumber = to - from;
                 arrayUnDo.RemoveRange(from, removeNumber);
                 // amending current N(cur)
-                cur = cur - (to - from);
+                if (from <= cur) cur = (to <= cur) ? cur - (to - from) : from - 1;
                 return;
             }
 
@@ -142,12 +142,9 @@ namespace pellavia
 
         public void RemoveLast()
         {
+            // RemoveAt lowers cur when it stood on the last state; an empty list is left as it is.
             if (arrayUnDo.Count >= 1)
                 RemoveAt(Count - 1);
-            
-            // Cur drops again here on top of any drop inside RemoveAt, and also when the list is
-            // empty.
-            cur--;
         }
 
         // returns ArrayList arrSave as a result and it is undorepository's shalow copy

@@ -268,9 +268,10 @@ namespace Customizable_radio_button {
                     colorDialog.Color = CosmicButtons.DColorF(scb.Color);
                     colorDialog.AllowFullOpen = true;
                     colorDialog.SolidColorOnly = false;
-                    colorDialog.CustomColors = new int[] { 0x8F6200, 0xDC143C, 0x8B0000, 0xD2691E, 0xFF1493, 0x006400, 0x008080, 
-                                                           0x00CED1, 0x556B2F, 0x8B008B, 0xFF4500, 0xA0522D, 0x4B0082, 0x0066CC, 
-                                                           0xDAA520, 0x5F9EA0 };
+                    // ColorDialog reads each custom colour as 0x00BBGGRR.
+                    colorDialog.CustomColors = new int[] { 0x00628F, 0x3C14DC, 0x00008B, 0x1E69D2, 0x9314FF, 0x006400, 0x808000, 
+                                                           0xD1CE00, 0x2F6B55, 0x8B008B, 0x0045FF, 0x2D52A0, 0x82004B, 0xCC6600, 
+                                                           0x20A5DA, 0xA09E5F };
                     if (colorDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                     {
                         if (RadioCheckStr == "B")

@@ -291,6 +291,11 @@ namespace PellaviaConfigurator
                             //定型文ファイルのフォルダ
                             PathStr = PathStrInJpn;
                         }
+                        else if (!PathStr.EndsWith(@"\") && !PathStr.EndsWith("/"))
+                        {
+                            // File names are joined to the folder by plain concatenation.
+                            PathStr = PathStr + @"\";
+                        }
 
                         if (!File.Exists(PathStr + PellaviaFileName))
                         {
@@ -341,9 +346,10 @@ namespace PellaviaConfigurator
         {
             al = ReadFile(PellaviaFileName);
 
-            // The old table is dropped. ArrayListToString returns a fresh one, while revHat is
-            // only added to.
+            // The old table is dropped. ArrayListToString returns a fresh one and refills revHat,
+            // which is emptied in place, as the child windows hold the same object.
             Hat = null;
+            revHat.Clear();
 
             Hat = ArrayListToString(al);
 
@@ -652,6 +658,19 @@ namespace PellaviaConfigurator
                 //定型文に改行"/r/n"が含まれている場合はこっち
                 else
                 {
+                    // The last line closes the final entry. A phrase line there is collected, and
+                    // the blank line that ends every entry is added when the file leaves it out, so
+                    // the four-character trim below stays valid.
+                    if (count + 1 == al.Count && !(s.Contains(@"<*>")))
+                    {
+                        HUGEScritto = HUGEScritto + s + "\r\n";
+
+                        if (s.Length > 0)
+                        {   //ALと逆で定形+\r\が必要でした。
+                            HUGEScritto = HUGEScritto + "\r\n";
+                        }
+                    }
+
                     //キーワードにヒット...140302
                     nex_fol_pos = nex_fol.IndexOf("<*>");
 
@@ -1085,15 +1104,6 @@ namespace PellaviaConfigurator
                                     // パネルでない、ふつうの場合
                                     default:
 
-                                        // The last list line never reaches the collecting branch.
-                                        // The extra "\r\n" keeps the four-character trim valid for
-                                        // the final entry.
-                                        if (count + 1 == al.Count)
-                                        {   //ALと逆で定形+\r\が必要でした。
-                                            HUGEScritto = HUGEScritto + "\r\n";
-                                        }
-
-
                                         // Four characters or fewer means the entry has no phrase
                                         // text left after the trim, so the whole file is rejected
                                         // and the program exits.
@@ -1147,10 +1157,9 @@ namespace PellaviaConfigurator
                     }
 
                     //定型文作成
-                    if (count + 2 < al.Count)
+                    if (count + 1 < al.Count)
                     {
-                        // The collected phrase is not cleared when only one line remains, so the
-                        // final entry keeps its text for the default branch.
+                        // A header starts a new phrase, even when only one line follows it.
                         HUGEScritto = "";
                     }
 
@@ -1338,6 +1347,7 @@ namespace PellaviaConfigurator
                 // written.
                 PX = new PreferenceXDoc(PathStr, PellaviaFileName, PreferenceXML);
                 confWindow.SetHash(this, Hat, revHat);
+                choiceWindow.SetHash(this, Hat, revHat);
             }
 
         }
@@ -1591,8 +1601,12 @@ namespace PellaviaConfigurator
                 string hitStrValue = RegexEscSet(m.Value.ToString());
 
                 //パネル５ 　→削除対象
-                string DELETE_VALUE = hitStrValue.Substring(
-                    hitStrValue.IndexOf(",パネル"), 6);
+                // A panel word first on the line, or alone, has no comma before it; it goes with
+                // the comma after it, if there is one ("\r\n" takes the first two characters).
+                int DELETE_POS = hitStrValue.IndexOf(",パネル");
+                string DELETE_VALUE = (DELETE_POS >= 0)
+                    ? hitStrValue.Substring(DELETE_POS, 6)
+                    : hitStrValue.Substring(2, (hitStrValue[7] == ',') ? 6 : 5);
 
                 string regist_value = RegexEscReset(hitStrValue.Replace(DELETE_VALUE, ""));
 
@@ -1654,7 +1668,7 @@ namespace PellaviaConfigurator
                 str.Replace(@"\\", @"\")
                     .Replace(@"\.", @".")
                     .Replace(@"\$", @"$")
-                    .Replace(@"^", @"^")
+                    .Replace(@"\^", @"^")
                     .Replace(@"\{", @"{")
                     .Replace(@"\}", @"}")
                     .Replace(@"\[", @"[")
@@ -1765,9 +1779,11 @@ namespace PellaviaConfigurator
                                 string w = RegexEscSet(Regex.Match(WholeLines, s01).Value);
 
                                 // Removing "K," takes K off the shared header. The keyword then
-                                // gets its own new entry.
+                                // gets its own new entry. w holds K escaped, so the pattern
+                                // escapes it once more, and the line break before it keeps a
+                                // keyword that ends in K whole.
                                 string REw = RegexEscReset(
-                                    Regex.Replace(w, Keyword + ",", "", RegexOptions.Multiline)
+                                    Regex.Replace(w, "\r\n" + RegexEscSet(K) + ",", "\r\n", RegexOptions.Multiline)
                                     );
 
                                 WholeLines = Regex.Replace(WholeLines, w, REw, RegexOptions.Multiline);
@@ -1816,7 +1832,8 @@ namespace PellaviaConfigurator
 
                                 if (rs == MessageBoxResult.OK)
                                 {
-                                    // Same as above, but K is not first on the header line.
+                                    // Same as above, but K is not first on the header line, so
+                                    // it stands between two commas.
                                     string s01 = @"\r\n(?!//)+.*" + K + @"(,.+)+<\*>" +
                                         RegexEscSet((Hat[Keyword + @"<*>"].ToString())) +
                                         "\r\n";
@@ -1826,7 +1843,7 @@ namespace PellaviaConfigurator
                                     string w = RegexEscSet(Regex.Match(WholeLines, s01).Value);
 
                                     string REw = RegexEscReset(
-                                        Regex.Replace(w, Keyword + @",", "", RegexOptions.Multiline)
+                                        Regex.Replace(w, @"," + RegexEscSet(K) + @",", @",", RegexOptions.Multiline)
                                         );
 
                                     WholeLines = Regex.Replace(WholeLines, w, REw, RegexOptions.Multiline);
@@ -1885,9 +1902,9 @@ namespace PellaviaConfigurator
                                         string w = RegexEscSet(Regex.Match(WholeLines, s01).Value);
 
                                         // K is last here, so the preceding comma is removed
-                                        // together with it.
+                                        // together with it. The escaped marker "<\*>" must follow.
                                         string REw = RegexEscReset(
-                                            Regex.Replace(w, @"," + K, "", RegexOptions.Multiline)
+                                            Regex.Replace(w, @"," + RegexEscSet(K) + @"(?=<\\\*>)", "", RegexOptions.Multiline)
                                             );
 
                                         WholeLines = Regex.Replace(WholeLines, w, REw, RegexOptions.Multiline);
@@ -2002,6 +2019,18 @@ namespace PellaviaConfigurator
                             //Searchword header
                             string hitStrValue = RegexEscSet(Regex.Match(WholeLines, s02).Value);
 
+                            // A header on the first line has no line break before it and is not
+                            // found. An empty pattern would match at every position.
+                            if (hitStrValue.Length == 0)
+                            {
+                                AppendComments();
+
+                                MessageBox.Show(
+                                    "キーワード：" + Keyword + " で矛盾したロジックが発生しました。",
+                                    " ", mbB, mbI, mbR, mbO);
+                                return false;
+                            }
+
                             //挿入する文字列
                             string regist_value = "\r\n" + Keyword +
                                 "," + RegexEscReset(hitStrValue).Replace("\r\n","") + 
@@ -2071,11 +2100,20 @@ namespace PellaviaConfigurator
             SplitComments();
 
             string w = RegexEscSet(Regex.Match(WholeLines, s01).Value);
+
+            // A header on the first line has no line break before it and is not found; nothing
+            // is written then.
+            if (w.Length == 0)
+            {
+                AppendComments();
+                return;
+            }
+
             // The keyword is inserted just before the escaped "<*>" marker, which is four
             // characters, "<\*>".
             string REw = RegexEscReset( w.Insert(w.IndexOf("<\\*>"), "," + Keyword) );
 
-            WholeLines = RegexEscReset( Regex.Replace(WholeLines, w, REw, RegexOptions.Multiline) );
+            WholeLines = Regex.Replace(WholeLines, w, REw, RegexOptions.Multiline);
 
             AppendComments();
 
@@ -2169,8 +2207,11 @@ namespace PellaviaConfigurator
                 }
 
                 // This copy is taken before SplitComments, so a cancel restores the full text
-                // including comments.
+                // including comments. The tables are copied too, as DeleteKeyword takes the keyword
+                // out of them.
                 string WholeLinesMomo = WholeLines;
+                Hashtable HatMomo = (Hashtable)Hat.Clone();
+                Hashtable revHatMomo = (Hashtable)revHat.Clone();
 
                 SplitComments();
 
@@ -2188,6 +2229,10 @@ namespace PellaviaConfigurator
                         // Cancelling the panel step returns before WriteFile, so the file on disk
                         // is unchanged.
                         WholeLines = WholeLinesMomo;
+                        Hat = HatMomo;
+                        revHat = revHatMomo;
+                        confWindow.SetHash(this, Hat, revHat);
+                        choiceWindow.SetHash(this, Hat, revHat);
                         return;
                     }
                     //登録二重化に備えて、キーワード属性のハッシュから削除する

@@ -66,9 +66,9 @@ namespace PellaviaConfigurator
   public void SetPreference()
   {
      // Every lookup below ends in Last(). This throws InvalidOperationException when the element
-     // or attribute is absent, and the catch turns that into a message box. Values assigned before
-     // the missing item stay applied, so a partly broken file leaves a mix of old and new
-     // settings.
+     // or attribute is absent, and the catch turns that, and a value that does not parse, into a
+     // message box. Values assigned before the bad item stay applied, so a partly broken file
+     // leaves a mix of old and new settings.
      try{
         // When an element name appears more than once, Last() makes the final occurrence win. A
         // file edited by hand with duplicates loads without complaint.
@@ -108,8 +108,7 @@ namespace PellaviaConfigurator
         AppConfig.Current.BoolA = (ValueBoolA == "True") ? true : false;
         AppConfig.Current.BoolB = (ValueBoolB == "True") ? true : false;
         // Int32.Parse throws FormatException on text such as "" or "1.5", and OverflowException
-        // above 2147483647. Neither is the exception caught below, so both propagate out of
-        // SetPreference.
+        // above 2147483647. The catch below reports both.
         AppConfig.Current.DurationA = Int32.Parse(DurationA);
         AppConfig.Current.DurationB = Int32.Parse(DurationB);
         // The file names are taken as written, with no check that the files exist.
@@ -168,7 +167,7 @@ namespace PellaviaConfigurator
                     .Last().Value.ToString() == "True") ? true : false;
         // Color.ToString writes "#AARRGGBB", for example "#FF00FF00", and ColorConverter reads
         // that form back. Named colours such as "Red" are also accepted. Text it cannot parse
-        // raises an exception other than InvalidOperationException, so it is not caught here.
+        // throws, and the catch below reports that too.
         AppConfig.Current.Panel01BackgroundColor 
              = (Color)ColorConverter.ConvertFromString(doc.Descendants("BackgroundColor")
                     .Elements("Panel01")
@@ -446,9 +445,9 @@ namespace PellaviaConfigurator
                     .Elements("CharsetKatakanaIncluded")
                     .Last().Value.ToString() == "True") ? true : false;
 
-     }catch(InvalidOperationException){
-          // This covers only missing elements or attributes. It names no item, so the user is not
-          // told which one was absent.
+     }catch(Exception ex) when (ex is InvalidOperationException || ex is FormatException || ex is OverflowException || ex is NotSupportedException){
+          // This covers missing elements or attributes and values that do not parse. It names no
+          // item, so the user is not told which one was wrong.
           MessageBox.Show("環境設定ファイルのデータに問題があるようです。\n", 
                           " ",
                           mbB,mbI,mbR,mbO);

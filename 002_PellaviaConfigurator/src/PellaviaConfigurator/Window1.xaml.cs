@@ -21,6 +21,10 @@ namespace PellaviaConfigurator
         PreferenceXDoc PX;                          // MainWindowのPreferenceファイル
         Hashtable Hat = new Hashtable();            // キーワード → 定型文、キーワード<*> → タイトル
         Hashtable revHat = new Hashtable();         // 定型文 → タイトル
+        static MessageBoxButton mbB = MessageBoxButton.OK;
+        static MessageBoxImage mbI = MessageBoxImage.Asterisk;
+        static MessageBoxResult mbR = MessageBoxResult.OK;
+        static MessageBoxOptions mbO = MessageBoxOptions.DefaultDesktopOnly;
 
         /// <summary>
         /// The settings as XML text when the window opened; OK writes only when they changed.
@@ -166,6 +170,12 @@ namespace PellaviaConfigurator
             if (ListBox1.SelectedItem != null && ListBox1.SelectedItem.ToString().Length > 0)
             {
                 string keyword = ListBox1.SelectedItem.ToString();
+                // Window2 と同じく、11文字以上のキーワードは2文字の空白が無く切り出せないので選ばせない
+                if (!keyword.Contains("  "))
+                {
+                    MessageBox.Show("キーワードは10文字以内です。", " ", mbB, mbI, mbR, mbO);
+                    return;
+                }
                 //キーワードを2文字の空白の手前までスライスする
                 keyword = keyword.Substring(0, keyword.IndexOf("  "));
                 LastPressedButton.Content = Hat[keyword + @"<*>"].ToString().Replace("&", "\r\n");

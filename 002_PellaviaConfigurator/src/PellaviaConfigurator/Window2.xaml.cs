@@ -130,13 +130,13 @@ namespace PellaviaConfigurator
             if (lbox.SelectedItem != null && lbox.SelectedItem.ToString().Length > 0)
             {
                 string keyword = lbox.SelectedItem.ToString();
-                // A row without a double space means the keyword filled its whole 12-character
-                // pad, so it cannot be cut at the padding; the program then ends at once instead
-                // of returning a keyword.
+                // A row without a double space means the keyword took up at least 11 of its 12
+                // padded characters, so it cannot be cut at the padding; the pick is refused and
+                // the window stays open.
                 if (!keyword.Contains("  "))
                 {
                     MessageBox.Show("キーワードは10文字以内です。", " ", mbB, mbI, mbR, mbO);
-                    Environment.Exit(0);
+                    return;
                 }
                 //キーワードを2文字の空白の手前までスライスする
                 keyword = keyword.Substring(0, keyword.IndexOf("  ")).ToString();
@@ -237,12 +237,12 @@ namespace PellaviaConfigurator
                     //リストボックスの選択した要素が空っぽでなければ処理を実行
                     if (ListBox1.SelectedItem != null && ListBox1.SelectedItem.ToString().Length > 0)
                     {
-                        // Same 12-character padding rule as the double-click handler, also ending
-                        // the program.
+                        // Same 12-character padding rule as the double-click handler, also
+                        // refusing the pick and keeping the window open.
                         if (!keyword.Contains("  "))
                         {
                             MessageBox.Show("キーワードは10文字以内です。", " ", mbB, mbI, mbR, mbO);
-                            Environment.Exit(0);
+                            return;
                         }
                         //キーワードを2文字の空白の手前までスライスする
                         keyword = keyword.Substring(0, keyword.IndexOf("  ")).ToString();
