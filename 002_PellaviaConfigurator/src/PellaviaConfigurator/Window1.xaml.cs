@@ -21,10 +21,6 @@ namespace PellaviaConfigurator
         PreferenceXDoc PX;                          // MainWindowのPreferenceファイル
         Hashtable Hat = new Hashtable();            // キーワード → 定型文、キーワード<*> → タイトル
         Hashtable revHat = new Hashtable();         // 定型文 → タイトル
-        static MessageBoxButton mbB = MessageBoxButton.OK;
-        static MessageBoxImage mbI = MessageBoxImage.Asterisk;
-        static MessageBoxResult mbR = MessageBoxResult.OK;
-        static MessageBoxOptions mbO = MessageBoxOptions.DefaultDesktopOnly;
 
         /// <summary>
         /// The settings as XML text when the window opened; OK writes only when they changed.
@@ -171,9 +167,8 @@ namespace PellaviaConfigurator
             {
                 string keyword = ListBox1.SelectedItem.ToString();
                 // Window2 と同じく、11文字以上のキーワードは2文字の空白が無く切り出せないので選ばせない
-                if (!keyword.Contains("  "))
+                if (!Window2.RowCanBeCut(keyword))
                 {
-                    MessageBox.Show("キーワードは10文字以内です。", " ", mbB, mbI, mbR, mbO);
                     return;
                 }
                 //キーワードを2文字の空白の手前までスライスする

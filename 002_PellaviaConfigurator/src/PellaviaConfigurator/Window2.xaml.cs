@@ -118,6 +118,21 @@ namespace PellaviaConfigurator
             }
         }
 
+        /// <summary>
+        /// A row without a double space means the keyword took up at least 11 of its 12 padded
+        /// characters, so it cannot be cut at the padding: the message is shown and the pick is
+        /// refused. The settings window's GridSearch asks the same.
+        /// </summary>
+        internal static bool RowCanBeCut(string row)
+        {
+            if (row.Contains("  "))
+            {
+                return true;
+            }
+            MessageBox.Show("キーワードは10文字以内です。", " ", mbB, mbI, mbR, mbO);
+            return false;
+        }
+
         private void GridSearch_MouseRightButtonDown(object sender, MouseButtonEventArgs e)
         {
         }
@@ -130,12 +145,9 @@ namespace PellaviaConfigurator
             if (lbox.SelectedItem != null && lbox.SelectedItem.ToString().Length > 0)
             {
                 string keyword = lbox.SelectedItem.ToString();
-                // A row without a double space means the keyword took up at least 11 of its 12
-                // padded characters, so it cannot be cut at the padding; the pick is refused and
-                // the window stays open.
-                if (!keyword.Contains("  "))
+                // The window stays open when the row is refused.
+                if (!RowCanBeCut(keyword))
                 {
-                    MessageBox.Show("キーワードは10文字以内です。", " ", mbB, mbI, mbR, mbO);
                     return;
                 }
                 //キーワードを2文字の空白の手前までスライスする
@@ -239,9 +251,8 @@ namespace PellaviaConfigurator
                     {
                         // Same 12-character padding rule as the double-click handler, also
                         // refusing the pick and keeping the window open.
-                        if (!keyword.Contains("  "))
+                        if (!RowCanBeCut(keyword))
                         {
-                            MessageBox.Show("キーワードは10文字以内です。", " ", mbB, mbI, mbR, mbO);
                             return;
                         }
                         //キーワードを2文字の空白の手前までスライスする
