@@ -111,10 +111,8 @@ namespace PellaviaConfigurator
             TitleScrittoConfirmation();
 
             //小ウィンドウへの処理
-            object PXX = PX;
-
             // Both child windows receive the same Hashtable objects, not separate tables.
-            confWindow.SetHash(this, PathStr, IniFileExists_flag, InitializingFile, PreferenceXML, PXX, Hat, revHat);
+            confWindow.SetHash(this, PathStr, IniFileExists_flag, InitializingFile, PreferenceXML, PX, Hat, revHat);
             choiceWindow.SetHash(this, Hat, revHat); 
         }
         /// <summary>

@@ -41,13 +41,13 @@ namespace PellaviaConfigurator
         /// <summary>
         /// MainWindowの起動時：パスとファイル名、Preferenceファイル、Hashtableを受け取る
         /// </summary>
-        public void SetHash(MainWindow mw, string pathStr, bool iniFileExists, string initializingFile, string preferenceXML, object px, Hashtable hat, Hashtable revhat)
+        internal void SetHash(MainWindow mw, string pathStr, bool iniFileExists, string initializingFile, string preferenceXML, PreferenceXDoc px, Hashtable hat, Hashtable revhat)
         {
             PathStr = pathStr;
             IniFileExists_flag = iniFileExists;
             InitializingFile = initializingFile;
             PreferenceXML = preferenceXML;
-            PX = (PreferenceXDoc)px;
+            PX = px;
 
             //エディタのボタン
             button1.Text = AppConfig.Current.Editor01Button;
