@@ -635,7 +635,6 @@ namespace PellaviaConfigurator
             Hashtable HashInfo = new Hashtable();
 
             string dah_Keyword = "";
-            string nex_Keyword = "";
             string nex_fol = "";
 
             //テキストで得られた永長い定型文

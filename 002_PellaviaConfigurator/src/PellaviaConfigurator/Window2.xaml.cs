@@ -70,8 +70,6 @@ namespace PellaviaConfigurator
         {
             //Hashtableをキー（短縮ショートカットによる登録したキーワード文字）の昇順ソートしてArrayListに登録する動作
             ArrayList alkey = new ArrayList();
-            // Counted but never read.
-            int sortkey_count = 0;
             // The list is rebuilt from the shared table on every call, so edits to the table show
             // up at the next selection change.
             foreach (string key in hat.Keys)
@@ -86,7 +84,6 @@ namespace PellaviaConfigurator
                     //キーワードと展開後の文字列を、テキストボックスに表示する形式の文字列を作り、作ったものをArrayListの配列要素に格納
                     //「12文字に整形したキーワード」+「タブ」+「展開後の文字列」　の形式
                     alkey.Add(keyword + hat[key].ToString());
-                    sortkey_count++;    // 登録数を更新
                 }
             }
             // Each row starts with the keyword padded to 12 characters, so this string sort orders
