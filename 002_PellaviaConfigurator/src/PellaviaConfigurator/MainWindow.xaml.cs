@@ -1153,16 +1153,13 @@ namespace PellaviaConfigurator
                         }
                     }
 
-                    //定型文作成
                     if (count + 1 < al.Count)
                     {
+                        //定型文作成
                         // A header starts a new phrase, even when only one line follows it.
                         HUGEScritto = "";
-                    }
 
-                    //定型文はタイトルの次の行にある
-                    if (count + 1 < al.Count)
-                    {
+                        //定型文はタイトルの次の行にある
                         // Remember this header line. Its keywords and title are applied when the
                         // next header line, or the end of the list, closes the entry.
                         nex_fol_pos = s.IndexOf(@"<*>");
