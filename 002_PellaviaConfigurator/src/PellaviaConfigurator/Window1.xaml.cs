@@ -15,8 +15,6 @@ namespace PellaviaConfigurator
     {
         MainWindow MW;                              // MainWindowのオブジェクト
         string PathStr = "";                        // 環境設定ファイルのフォルダ
-        bool IniFileExists_flag = false;            // 設定ファイル「pellavia.ini」があったか
-        string InitializingFile = "";               // 設定ファイル名
         string PreferenceXML = "";                  // 環境設定ファイル名
         PreferenceXDoc PX;                          // MainWindowのPreferenceファイル
         Hashtable Hat = new Hashtable();            // キーワード → 定型文、キーワード<*> → タイトル
@@ -40,12 +38,11 @@ namespace PellaviaConfigurator
 
         /// <summary>
         /// MainWindowの起動時：パスとファイル名、Preferenceファイル、Hashtableを受け取る
+        /// The ini file's name and whether it existed come too; nothing here reads them.
         /// </summary>
         internal void SetHash(MainWindow mw, string pathStr, bool iniFileExists, string initializingFile, string preferenceXML, PreferenceXDoc px, Hashtable hat, Hashtable revhat)
         {
             PathStr = pathStr;
-            IniFileExists_flag = iniFileExists;
-            InitializingFile = initializingFile;
             PreferenceXML = preferenceXML;
             PX = px;
 
